@@ -41,10 +41,9 @@ public class ServerChoseQuanerio: MonoBehaviour {
             // prefix, so the array needs at least two entries.
             PhotonNetwork.PhotonServerSettings.AppID = Garter.I.GetMultiplayerNetwork()[0];
             string identifier = Garter.I.GetMultiplayerNetwork()[1];
-            PhotonNetwork.ConnectToRegion(CloudRegionCode.us, GameVersion);
             // The version is the prefix plus the active scene's build index. For example, prefix X
             // in scene 3 gives X.3, so players in different scenes are kept apart.
-            PhotonNetwork.ConnectUsingSettings(identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
+            PhotonNetwork.ConnectToRegion(CloudRegionCode.us, identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
             DoCheckConnect();
             MenuUIHandler.instance.SelectedServer();
         }
@@ -66,8 +65,7 @@ public class ServerChoseQuanerio: MonoBehaviour {
             PhotonNetwork.AuthValues.UserId = Garter.I.NetworkUniqueUserId();
             PhotonNetwork.PhotonServerSettings.AppID = Garter.I.GetMultiplayerNetwork()[0];
             string identifier = Garter.I.GetMultiplayerNetwork()[1];
-            PhotonNetwork.ConnectToRegion(CloudRegionCode.eu, GameVersion);
-            PhotonNetwork.ConnectUsingSettings(identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
+            PhotonNetwork.ConnectToRegion(CloudRegionCode.eu, identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
             MenuUIHandler.instance.SelectedServer();
         DoCheckConnect();
         }
@@ -105,8 +103,7 @@ public class ServerChoseQuanerio: MonoBehaviour {
             PhotonNetwork.AuthValues.UserId = Garter.I.NetworkUniqueUserId();
             PhotonNetwork.PhotonServerSettings.AppID = Garter.I.GetMultiplayerNetwork()[0];
             string identifier = Garter.I.GetMultiplayerNetwork()[1];
-            PhotonNetwork.ConnectToRegion(CloudRegionCode.asia, GameVersion);
-            PhotonNetwork.ConnectUsingSettings(identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
+            PhotonNetwork.ConnectToRegion(CloudRegionCode.asia, identifier + "." + SceneManagerHelper.ActiveSceneBuildIndex);
             MenuUIHandler.instance.SelectedServer();
         DoCheckConnect();
         }
