@@ -118,5 +118,6 @@ public static class Program
             if (r != null) Console.WriteLine(g.name + " = " + (r.texture != null ? r.texture.name : "none"));
             if (g.tag == "Player" && g.transform.parent == null) Console.WriteLine(g.name + " at " + g.transform.position);
         }
+        foreach (string l in Host.Labels) Console.WriteLine("OnGUI label = " + l);
     }
 }

@@ -27,10 +27,10 @@ public class WeaponCostume : MonoBehaviour
     public List<WEAPONS> MyWeapons = new List<WEAPONS>();
     public void LoadWeapons()
     {
+        SaveLoad.LoadWeapons(PlayerConfigSettings.WeaponID);
         if (MyWeapons[PlayerConfigSettings.WeaponID]._DB.FindItem(PlayerConfigSettings.CamoElementID) != null)
         {
             Debug.Log("Found Item Camo");
-            SaveLoad.LoadWeapons(PlayerConfigSettings.WeaponID);
             if (GetComponent<PhotonView>().isMine)
             LoadWeaponsNow();
         }
