@@ -143,11 +143,11 @@ public class MenuTests : GameTest
     public void BeginHostCreatesRoomAndLoadsMap()
     {
         Lobby();
+        Find<InputField>("PlayerNameInput").text = "Ann";
         Click("ToHostBtn");
         Find<InputField>("RoomNameInput").text = "R1";
         Find<InputField>("RoomPasswordInput").text = "pw";
         foreach (string b in new[] { "PlayersRight", "MapRight", "GMRight", "TimeRight" }) Click(b);
-        string me = MenuUIHandler.instance.PlayerNameInput.text;
         Host.Click(Find<Button>("beginHostBtn"));
         Assert.NotNull(Find("Loading"));
         Assert.Null(Find("HostPanel"));
@@ -156,7 +156,7 @@ public class MenuTests : GameTest
         Assert.Equal("R1", r.Name);
         Assert.Equal(8, r.MaxPlayers);
         Assert.Equal(new object[] { "pw", "Harbor", "ZOMBIES", 10 }, new[] { r.CustomProperties["Password"], r.CustomProperties["MapName"], r.CustomProperties["GameMode"], r.CustomProperties["Time"] });
-        Assert.Equal(me, PhotonNetwork.playerName);
+        Assert.Equal("Ann", PhotonNetwork.playerName);
         Assert.Equal("Harbor", Scene());
     }
 

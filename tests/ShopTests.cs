@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -7,11 +8,8 @@ using P = PlayerConfigSettings;
 
 public class ShopTests : GameTest
 {
-    // GameTest's TypeInitializer.Invoke does not re-run the static initializers on .NET 10.
-    public ShopTests() { P.WeaponID = P.SupressorID = P.ScopeID = P.SightID = P.CamoID = P.CamoElementID = P.MyLevel = P.PlayerMiddleBodyCostume = 0; checkwebforpirate.SuperWeapons = 1; }
-
     // The menu with the customize menu open.
-    static System.Collections.Generic.List<Weapon> Shop() { Menu(); Click("CustomizeCharacterBtn2"); return WeaponCustomizerMenu.instance.Weapons; }
+    static List<Weapon> Shop() { Menu(); Click("CustomizeCharacterBtn2"); return WeaponCustomizerMenu.instance.Weapons; }
     static void Own(int id) { PlayerPrefs.SetInt("_Item_Purchased_" + id, 1); }
     static string Img(string n) { return Find<RawImage>(n).texture.name; }
 
@@ -88,22 +86,23 @@ public class ShopTests : GameTest
         Assert.Null(Find("Weapon.BuyButton"));
     }
 
-    [Fact] // job 12: only Select keeps a part; switching weapons reads each weapon's own back
+    [Fact] // job 12: Select keeps a part, browsing does not; switching weapons reads each weapon's own back
     public void SelectSavesPartsPerWeapon()
     {
         for (int k = 0; k < 4; k++) Own(Scenes.Id(0, k, 1));
         Shop();
         foreach (string n in new[] { "Supressor", "Scope", "Sight" }) Click("Change" + n + "RightBtn");
         Click("ChangeCammoRight");
-        foreach (string n in new[] { "Supressor", "Scope", "Camo" }) Click(n + ".SelectButton");
-        Assert.Equal(1, PlayerPrefs.GetInt("_Costume_Weapon_Scope_0"));
+        foreach (string n in Scenes.Kinds) Click(n + ".SelectButton");
+        Click("ChangeSupressorLeftBtn");
+        Assert.Equal(1, PlayerPrefs.GetInt("_Costume_Weapon_Sight_0"));
         Click("ChangeWeaponRightBtn");
         Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { P.SupressorID, P.ScopeID, P.SightID, P.CamoID });
         Assert.Equal(Scenes.Id(1, 3, 0), PlayerPrefs.GetInt("_Costume_Weapon_Camo_ElementID_1"));
         Click("ChangeWeaponLefTBtn");
-        Assert.Equal(new[] { 1, 1, 0, 1 }, new[] { P.SupressorID, P.ScopeID, P.SightID, P.CamoID });
+        Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { P.SupressorID, P.ScopeID, P.SightID, P.CamoID });
         Assert.Equal(Scenes.Id(0, 3, 1), P.CamoElementID);
-        Assert.Equal("ACOG", Img("ScopeImage"));
+        Assert.Equal("Silencer", Img("SupressorImage"));
     }
 
     [Fact] // job 13: defaults have no buttons; an owned weapon's flag survives a reload, its id listed once
@@ -223,7 +222,8 @@ public class ShopTests : GameTest
         });
         var kid = keep.transform.GetChild(0);
         var kid2 = drop.transform.GetChild(0);
-        var seen = new System.Collections.Generic.HashSet<float>();
+        var seen = new HashSet<float>();
+        float zs = 0;
         for (int i = 0; i < 20; i++)
         {
             Host.Frame();
@@ -233,8 +233,9 @@ public class ShopTests : GameTest
             Assert.Equal(2 * s.x, s.y, 3);
             Assert.InRange(z, 0, 45.01f);
             seen.Add(s.x);
+            zs += z;
         }
-        Assert.True(seen.Count > 1);
+        Assert.True(seen.Count > 1 && zs > 0);
         Assert.True(keep && drop);
         Assert.Equal(30, rot.transform.localEulerAngles.y, 2);
         Host.Run(0.2f);
