@@ -50,7 +50,7 @@ public static class PhotonCloud
 
     internal static RoomInfo[] List(string key)
     {
-        return rooms.FindAll(r => r.Key == key && r.IsVisible).ToArray();
+        return rooms.FindAll(r => r.Key == key).ToArray();
     }
 
     // The service runs on Host.BeforeFrame; hooking again is harmless.

@@ -47,11 +47,6 @@ public static class PhotonNetwork
         lastViewId = 0;
     }
 
-    public static bool ConnectUsingSettings(string gameVersion)
-    {
-        return Connect(PhotonServerSettings.PreferredRegion, gameVersion);
-    }
-
     public static bool ConnectToRegion(CloudRegionCode region, string gameVersion)
     {
         return Connect(region, gameVersion);
@@ -103,8 +98,6 @@ public static class PhotonNetwork
         }
         RoomOptions options = roomOptions ?? new RoomOptions();
         Room r = PhotonCloud.Open(key, roomName, options.CustomRoomProperties, 0, options.MaxPlayers);
-        r.IsOpen = options.IsOpen;
-        r.IsVisible = options.IsVisible;
         Enter(r, "OnCreatedRoom", "OnJoinedRoom");
         return true;
     }
@@ -113,7 +106,7 @@ public static class PhotonNetwork
     {
         if (!CanEnter("JoinRoom")) return false;
         Room r = PhotonCloud.Find(key, roomName);
-        string why = r == null ? "does not exist" : !r.IsOpen ? "is closed" : r.IsFull ? "is full" : null;
+        string why = r == null ? "does not exist" : r.IsFull ? "is full" : null;
         if (why != null)
         {
             Debug.LogError("JoinRoom failed: room \"" + roomName + "\" " + why + ".");

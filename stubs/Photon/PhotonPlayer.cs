@@ -34,7 +34,6 @@ public class PhotonPlayer
 public class RoomInfo
 {
     internal readonly string Key;  // app id, game version and region the room belongs to
-    internal bool IsOpen, IsVisible;
 
     internal RoomInfo(string key, string name, Hashtable props, int playerCount, int maxPlayers)
     {
@@ -44,7 +43,6 @@ public class RoomInfo
         if (props != null) foreach (var kv in props) CustomProperties[kv.Key] = kv.Value;
         PlayerCount = playerCount;
         MaxPlayers = (byte)maxPlayers;
-        IsOpen = IsVisible = true;
     }
 
     public string Name { get; private set; }

@@ -42,8 +42,6 @@ public class RoomOptions
     public byte MaxPlayers;  // 0: no limit
     public ExitGames.Client.Photon.Hashtable CustomRoomProperties;
     public string[] CustomRoomPropertiesForLobby = new string[0];
-    public bool IsVisible { get; set; } = true;
-    public bool IsOpen { get; set; } = true;
 }
 
 public class TypedLobby
@@ -72,7 +70,7 @@ public class ServerSettings
 {
     public const string DefaultAppID = "game-app";
     public string AppID = DefaultAppID;
-    public CloudRegionCode PreferredRegion = CloudRegionCode.eu;  // ConnectUsingSettings connects here
+    public CloudRegionCode PreferredRegion = CloudRegionCode.eu;  // the region before any connection
 }
 
 public class SceneManagerHelper
