@@ -27,6 +27,10 @@ public abstract class GameTest
     protected static GameObject Find(string name, int n = 0) { return Scenes.Find(name, n); }
     protected static T Find<T>(string name, int n = 0) where T : Component { return Scenes.Find<T>(name, n); }
     protected static string Text(string name) { return Find<Text>(name).text; }
+    protected static string Scene() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
+
+    // Presses the key for one frame.
+    protected static void Key(KeyCode k) { Host.Press(k); Host.Frame(); Host.Release(k); }
 
     // Clicks as a player would (only an interactable, active button reacts), then runs a frame.
     protected static bool Click(string name, int n = 0)

@@ -8,7 +8,6 @@ public class MatchTests : GameTest
     static InGameUI G { get { return InGameUI.instance; } }
     static RoomMultiplayerMenu R { get { return RoomMultiplayerMenu.instance; } }
     static string[] Cards(GameObject c) { return c.GetComponentsInChildren<TeamsListItem>(true).Select(t => t.playerName + t.Kills.text).ToArray(); }
-    static void Key(KeyCode k) { Host.Press(k); Host.Frame(); Host.Release(k); }
 
     [Theory, InlineData("TDM", "TDMUI"), InlineData("DM", "DMUI"), InlineData("ZOMBIES", "TDMUI")]
     public void ModeShowsOnlyItsPanels(string mode, string ui)
@@ -157,7 +156,7 @@ public class MatchTests : GameTest
         Assert.Contains(Host.Log, l => l.Contains("Garter: posting"));
         Assert.Null(PhotonNetwork.room);
         Host.Run(0.1f);
-        Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal("MainMenu", Scene());
         Assert.NotNull(Find("lob"));
     }
 

@@ -8,7 +8,6 @@ using Hashtable = ExitGames.Client.Photon.Hashtable;
 public class MenuTests : GameTest
 {
     static readonly string[] Regions = { "us", "eu", "au", "asia", "jp" };
-    static string Scene() { return SceneManager.GetActiveScene().name; }
     static CloudRegionCode Code(string r) { return Enum.Parse<CloudRegionCode>(r); }
 
     // Job 1: each region connects with GameVersion, the lobby replaces the dialog, Change server brings it back.

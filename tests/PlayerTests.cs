@@ -80,9 +80,7 @@ public class PlayerTests : GameTest
         y0 = y();
         Host.Frame();
         Assert.True(y() < y0);
-        Host.Press(KeyCode.Space);
-        Host.Frame();
-        Host.Release(KeyCode.Space);
+        Key(KeyCode.Space);
         Assert.False(Field<bool>(lp, "latchedToLadder") || Field<bool>(fc, "onLadder"));
         Host.SetAxis("Mouse Y", 100);
         p.transform.position = new Vector3(0, 1, 0);

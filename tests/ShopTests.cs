@@ -172,10 +172,10 @@ public class ShopTests : GameTest
         Click("OnFacebook");
         Assert.Contains("OpenURL https://social.example/studio-page/", Host.Log);
         Click("MainFirst");
-        Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Equal("Main", Scene());
         Host.Frame();
         Click("OnMouseUpLoadMainMenu");
-        Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+        Assert.Equal("MainMenu", Scene());
         Host.Frame();
         Assert.False(Host.QuitRequested);
         Click("ExitGame");
