@@ -118,6 +118,7 @@ public class PlayerTests : GameTest
     {
         var p = Me();
         var pd = p.GetComponent<PlayerDamage>();
+        Assert.Equal("100", Text("PlayerHealthUI"));
         p.SendMessage("ApplyDamage", 20f);
         Assert.Equal(70, pd.health);
         Assert.Equal("70", Text("PlayerHealthUI"));
@@ -129,6 +130,8 @@ public class PlayerTests : GameTest
         Assert.Equal("$5050", Text("CurrencyText"));
         Assert.Null(Find("Mercenary(Clone)"));
         Assert.NotNull(Find("Parent"));
+        Assert.True(Click("JoinTeam2Btn"));
+        Assert.Equal("100", Text("PlayerHealthUI"));
     }
 
     [Fact]
@@ -140,7 +143,7 @@ public class PlayerTests : GameTest
         t.SendMessage("ApplyDamage", 95f);
         Host.Frame();
         Assert.Equal(5050, PlayerConfigSettings.Currency);
-        Assert.Equal("", Text("PlayerHealthUI"));
+        Assert.Equal("100", Text("PlayerHealthUI"));
         Assert.NotNull(Find("SWAT(Clone)"));
         Assert.Null(Find("Parent"));
         p.GetComponent<PhotonView>().RPC("ReceiveDamage", PhotonTargets.All, 100f, Other);

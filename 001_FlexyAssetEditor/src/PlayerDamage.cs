@@ -8,6 +8,15 @@ public class PlayerDamage : Photon.MonoBehaviour
 {
 	public float health = 100;
 
+	// The owner's health shows on the HUD from the spawn on.
+	void Start()
+	{
+		if (photonView.isMine)
+		{
+			InGameUI.instance.SetPlayerHP(health);
+		}
+	}
+
 	// Called by a HitBox on the client whose shot hit.
 	public void TotalDamage(float damage, PhotonPlayer attacker)
 	{
