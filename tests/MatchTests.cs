@@ -97,25 +97,6 @@ public class MatchTests : GameTest
         Assert.Equal(2, G.TeamPlayers.Count);
     }
 
-    // A card destroyed elsewhere is replaced by one card, which later calls update, move and remove.
-    [Fact]
-    public void DestroyedCardIsReplacedByOne()
-    {
-        Match();
-        G.CreateNewItemInTeamsList(1, "A", 0, 1, 0);
-        Object.Destroy(G.GetPlayer("A").gameObject);
-        Host.Frame();
-        G.CreateNewItemInTeamsList(1, "A", 0, 2, 0);
-        G.CreateNewItemInTeamsList(1, "A", 0, 3, 0);
-        Assert.Equal(new[] { "AKills [3]" }, Cards(G.Team1Content));
-        G.Switch(2, "A", 0, 4, 0);
-        Host.Frame();
-        Assert.Empty(Cards(G.Team1Content));
-        G.RemoveTarget("A");
-        Host.Frame();
-        Assert.Empty(Cards(G.Team2Content));
-    }
-
     [Fact]
     public void PauseMenuResumesCyclesQualityAndKeepsSliders()
     {

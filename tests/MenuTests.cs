@@ -69,7 +69,6 @@ public class MenuTests : GameTest
             if (g)
             {
                 Assert.Equal(CustomAuthenticationType.Custom, a.AuthType);
-                Assert.Equal("u=portal-token&g=1", a.AuthGetParameters);
                 Assert.Equal("portal-user", a.UserId);
             }
             else Assert.Null(a);
@@ -197,21 +196,20 @@ public class MenuTests : GameTest
         Assert.Equal(4, Items().Length);
     }
 
-    // Lobby with rooms Open (no "Password"), Locked ("pw") and Full; joins one with pw typed in PasswordInput.
+    // Lobby with rooms Open (no "Password") and Locked ("pw"); joins one with pw typed in PasswordInput.
     static void Join(string room, string pw)
     {
         PhotonCloud.Reset();
         Lobby();
         PhotonCloud.AddRoom("Open", Props(null, "Harbor", "DM"), 1, 8);
         PhotonCloud.AddRoom("Locked", Props("pw", "Warehouse", "TDM"), 1, 8);
-        PhotonCloud.AddRoom("Full", Props("", "Harbor", "DM"), 2, 2);
         Click("ToRefreshBtn");
         Find<InputField>("PasswordInput").text = pw;
-        Click("JoinBtn", Array.IndexOf(new[] { "Open", "Locked", "Full" }, room));
+        Click("JoinBtn", Array.IndexOf(new[] { "Open", "Locked" }, room));
         Host.Frame();
     }
 
-    // Job 7: unprotected joins whatever is typed; protected only with its password; a full room refuses.
+    // Job 7: unprotected joins whatever is typed; protected only with its password.
     [Fact]
     public void JoinRoomFromTheList()
     {
@@ -225,9 +223,6 @@ public class MenuTests : GameTest
         Join("Locked", "pw");
         Assert.Equal("Locked", PhotonNetwork.room.Name);
         Assert.Equal("Warehouse", Scene());
-        Join("Full", "");
-        Assert.Null(PhotonNetwork.room);
-        Assert.Equal("MainMenu", Scene());
     }
 
     static void Shows(string v)

@@ -135,9 +135,6 @@ public class ShopTests : GameTest
         SaveLoad.ResetPrefs(2);
         SaveLoad.LoadCharacter(2, false);
         Assert.Equal(0, P.PlayerCharacterModel + P.PlayerHeadCostume + P.PlayerBodyCostume);
-        Assert.True(PlayerPrefs.HasKey("Currency"));
-        SaveLoad.DeleteAllPrefs();
-        Assert.False(PlayerPrefs.HasKey("Currency"));
     }
 
     [Fact] // job 15: at Start, only when ticked

@@ -21,8 +21,14 @@ public class FPSMouseLook : MonoBehaviour
 		if (vertical)
 		{
 			rotationY += ControlFreak2.CF2Input.GetAxis("Mouse Y") * sens;
-			if (rotationY < minimumY) rotationY = minimumY;
-			if (rotationY > maximumY) rotationY = maximumY;
+			if (rotationY < minimumY)
+			{
+				rotationY = minimumY;
+			}
+			if (rotationY > maximumY)
+			{
+				rotationY = maximumY;
+			}
 			// Mouse up looks up, which is a negative angle about x.
 			angles.x = -rotationY;
 		}

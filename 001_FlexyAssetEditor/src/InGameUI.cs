@@ -421,14 +421,14 @@ public class InGameUI : MonoBehaviour
     #region Teams System
     public TeamsListItem GetPlayer(string playerName)
     {
-        return TeamPlayers.Find(x => x && x.playerName == playerName);
+        return TeamPlayers.Find(x => x.playerName == playerName);
     }
 
     public bool DoesPlayerExist(string playerName)
     {
         // Relies on UnityEngine.Object's implicit bool conversion. It is false for no match and
         // also for a card already destroyed.
-        return TeamPlayers.Find(x => x && x.playerName == playerName);
+        return TeamPlayers.Find(x => x.playerName == playerName);
     }
 
     /// <summary>

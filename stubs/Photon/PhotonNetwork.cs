@@ -19,7 +19,6 @@ public static class PhotonNetwork
 
     static string key;       // app id, version and region of the last connection
     static int connectTry;   // a later connect or disconnect cancels a pending one
-    static int lastViewId;
 
     // Rooms are kept apart by this key.
     internal static string CloudKey
@@ -44,7 +43,6 @@ public static class PhotonNetwork
         PhotonServerSettings.AppID = ServerSettings.DefaultAppID;
         PhotonServerSettings.PreferredRegion = CloudRegionCode.eu;
         key = null;
-        lastViewId = 0;
     }
 
     public static bool ConnectToRegion(CloudRegionCode region, string gameVersion)
@@ -59,7 +57,6 @@ public static class PhotonNetwork
         gameVersion = version;
         CloudRegion = region;
         key = MakeKey(PhotonServerSettings.AppID, version, region);
-        player.UserId = AuthValues != null ? AuthValues.UserId : null;
         connectionState = ConnectionState.Connecting;
         int attempt = ++connectTry;
         PhotonCloud.Later(() =>
@@ -166,10 +163,7 @@ public static class PhotonNetwork
         }
         GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab, position, rotation);
         foreach (PhotonView view in go.GetComponentsInChildren<PhotonView>(true))
-        {
             view.owner = player;
-            view.viewID = player.ID * 1000 + ++lastViewId;
-        }
         return go;
     }
 

@@ -13,7 +13,6 @@ public class PhotonPlayer
     public bool IsLocal { get; private set; }
     public int ID { get; private set; }
     public string NickName { get; set; }
-    public string UserId { get; internal set; }  // from AuthValues when connecting
     public Hashtable CustomProperties { get; private set; } = new Hashtable();
 
     // Merges into CustomProperties; a null value removes the key.

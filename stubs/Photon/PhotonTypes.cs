@@ -32,9 +32,8 @@ public class PunRPC : Attribute { }
 public struct PhotonMessageInfo
 {
     public readonly PhotonPlayer sender;
-    public readonly PhotonView photonView;
 
-    public PhotonMessageInfo(PhotonPlayer player, PhotonView view) { sender = player; photonView = view; }
+    public PhotonMessageInfo(PhotonPlayer player) { sender = player; }
 }
 
 public class RoomOptions
@@ -47,7 +46,6 @@ public class RoomOptions
 public class TypedLobby
 {
     public static readonly TypedLobby Default = new TypedLobby();
-    public string Name = "";
 }
 
 // What the client sends to the cloud's authentication when it connects.

@@ -6,8 +6,6 @@ using UnityEngine;
 
 public class PhotonView : UnityEngine.MonoBehaviour
 {
-    public int viewID;
-
     PhotonPlayer ownerPlayer;
 
     // A view with no owner set belongs to the local player; the host may give it to another player.
@@ -25,7 +23,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
         PhotonCloud.Sent.Add(new SentRpc { view = this, method = methodName, target = target, args = (object[])args.Clone() });
         if (target == PhotonTargets.Others || target == PhotonTargets.OthersBuffered) return;  // no other client here
 
-        var info = new PhotonMessageInfo(PhotonNetwork.player, this);
+        var info = new PhotonMessageInfo(PhotonNetwork.player);
         bool found = false;
         foreach (UnityEngine.MonoBehaviour behaviour in GetComponents<UnityEngine.MonoBehaviour>())
         {

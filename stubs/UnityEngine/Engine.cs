@@ -9,7 +9,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
         public static float timeScale = 1f;
     }
 
@@ -45,19 +44,13 @@ namespace UnityEngine
         public Color color = Color.white;
         public Texture mainTexture;
         public Material() { }
-        public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
     }
 
     public class Renderer : Component
     {
-        public Material sharedMaterial;
         Material own;
-        // As in Unity, the first read gives this renderer its own copy of the shared material.
-        public Material material
-        {
-            get { return own ?? (own = sharedMaterial == null ? new Material() : new Material(sharedMaterial)); }
-            set { own = sharedMaterial = value; }
-        }
+        // One material per renderer, made on the first read.
+        public Material material { get { return own ?? (own = new Material()); } }
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
@@ -174,11 +167,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { float v; return Host.axes.TryGetValue(axisName, out v) ? v : 0f; }
     }
 
-    public struct RaycastHit
-    {
-        public Collider collider;
-        public float distance;
-    }
+    public struct RaycastHit { }
 
     public class Collider : Component
     {
@@ -229,11 +218,7 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             foreach (Collider c in Object.FindObjectsOfType<Collider>())
                 if (!c.isTrigger && c.bounds.Intersects(swept) && !c.bounds.Intersects(start))
-                {
-                    hitInfo.collider = c;
-                    hitInfo.distance = (c.bounds.center - start.center).magnitude;
                     return true;
-                }
             return false;
         }
 

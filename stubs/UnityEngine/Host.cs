@@ -153,7 +153,6 @@ namespace UnityEngine
                 else if (o is Component c && c.go != null) { c.destroyed = true; c.go.components.Remove(c); }
             }
             doomed.Clear();
-            Time.time += dt;
             if (pendingScene != null) { string next = pendingScene; pendingScene = null; LoadScene(next); }
         }
 

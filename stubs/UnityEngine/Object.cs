@@ -30,7 +30,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Host.QueueDestroy(obj); }
         public static void DestroyObject(Object obj) { Host.QueueDestroy(obj); }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original, null, null, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Host.Clone(original, parent, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -67,7 +66,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -151,7 +149,6 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -173,11 +170,10 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go == null ? null : go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
+        public string tag { get { return go.tag; } }
         public override string name { get { return go == null ? "" : go.name; } set { go.name = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
     }
 
@@ -233,7 +229,7 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
         public Transform root { get { return parentT == null ? this : parentT.root; } }
-        public Transform parent { get { return parentT; } set { SetParent(value); } }
+        public Transform parent { get { return parentT; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
