@@ -4,7 +4,7 @@ using Xunit;
 
 public class PlayerTests : GameTest
 {
-    static PhotonPlayer Other = new PhotonPlayer(false, 2, "Other");
+    static PhotonPlayer Other = new PhotonPlayer(false, "Other");
 
     // In a TDM match, joined to team 1: my spawned player.
     static GameObject Me()

@@ -14,7 +14,7 @@ public static class PhotonNetwork
     public static ConnectionState connectionState { get; private set; }
     public static bool connected { get { return connectionState == ConnectionState.Connected; } }
     public static Room room { get; private set; }
-    public static PhotonPlayer player { get; private set; } = new PhotonPlayer(true, 1, "");
+    public static PhotonPlayer player { get; private set; } = new PhotonPlayer(true, "");
     public static string playerName { get { return player.NickName; } set { player.NickName = value; } }
 
     static string key;       // app id, version and region of the last connection
@@ -36,7 +36,7 @@ public static class PhotonNetwork
         connectionState = ConnectionState.Disconnected;
         connectTry++;
         room = null;
-        player = new PhotonPlayer(true, 1, "");
+        player = new PhotonPlayer(true, "");
         AuthValues = null;
         gameVersion = null;
         CloudRegion = CloudRegionCode.none;
@@ -45,18 +45,13 @@ public static class PhotonNetwork
         key = null;
     }
 
+    // Connecting now, connected on the next service tick; ignored while connecting or connected.
     public static bool ConnectToRegion(CloudRegionCode region, string gameVersion)
     {
-        return Connect(region, gameVersion);
-    }
-
-    // Connecting now, connected on the next service tick; ignored while connecting or connected.
-    static bool Connect(CloudRegionCode region, string version)
-    {
         if (connectionState != ConnectionState.Disconnected) return false;
-        gameVersion = version;
+        PhotonNetwork.gameVersion = gameVersion;
         CloudRegion = region;
-        key = MakeKey(PhotonServerSettings.AppID, version, region);
+        key = MakeKey(PhotonServerSettings.AppID, gameVersion, region);
         connectionState = ConnectionState.Connecting;
         int attempt = ++connectTry;
         PhotonCloud.Later(() =>

@@ -3,15 +3,13 @@ using ExitGames.Client.Photon;
 
 public class PhotonPlayer
 {
-    public PhotonPlayer(bool isLocal, int actorID, string name)
+    public PhotonPlayer(bool isLocal, string name)
     {
         IsLocal = isLocal;
-        ID = actorID;
         NickName = name;
     }
 
     public bool IsLocal { get; private set; }
-    public int ID { get; private set; }
     public string NickName { get; set; }
     public Hashtable CustomProperties { get; private set; } = new Hashtable();
 

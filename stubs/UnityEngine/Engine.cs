@@ -62,7 +62,10 @@ namespace UnityEngine
             get
             {
                 foreach (GameObject g in Host.SceneObjects)
-                    if (g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() != null) return g.GetComponent<Camera>();
+                {
+                    Camera c = g.GetComponent<Camera>();
+                    if (g.tag == "MainCamera" && g.activeInHierarchy && c != null) return c;
+                }
                 return null;
             }
         }
