@@ -76,6 +76,17 @@ public class MenuTests : GameTest
         }
     }
 
+    // open shows panel in place of from; close brings from back.
+    static void Opens(string open, string panel, string close, string from)
+    {
+        Click(open);
+        Assert.NotNull(Find(panel));
+        Assert.Null(Find(from));
+        Click(close);
+        Assert.NotNull(Find(from));
+        Assert.Null(Find(panel));
+    }
+
     // Job 3: name defaults, host panel and back, customize open/close (to menu or server dialog), quit.
     [Fact]
     public void MenuNavigation()
@@ -85,29 +96,12 @@ public class MenuTests : GameTest
         Assert.Matches(@"^Guest\(\d{1,4}\)$", m.PlayerNameInput.text);
         Assert.Equal(m.PlayerNameInput.text, PhotonNetwork.playerName);
         Assert.Matches(@"^Room\(\d{1,4}\)$", m.RoomNameInput.text);
-        foreach (string b in new[] { "ToHostBtn", "CreateRoomBtn" })
-        {
-            Click(b);
-            Assert.Null(Find("MenuParent"));
-            Assert.NotNull(Find("HostPanel"));
-            Click("ToMenuBtn");
-            Assert.NotNull(Find("MenuParent"));
-            Assert.Null(Find("HostPanel"));
-        }
-        Click("CustomizeCharacterBtn");
-        Assert.NotNull(Find("CustomizeMenu"));
-        Assert.Null(Find("MenuParent"));
-        Click("CloseCustomizeBtn");
-        Assert.NotNull(Find("MenuParent"));
-        Assert.Null(Find("CustomizeMenu"));
+        Opens("ToHostBtn", "HostPanel", "ToMenuBtn", "MenuParent");
+        Opens("CreateRoomBtn", "HostPanel", "ToMenuBtn", "MenuParent");
+        Opens("CustomizeCharacterBtn", "CustomizeMenu", "CloseCustomizeBtn", "MenuParent");
         Assert.True(PhotonNetwork.connected);
         Click("ToChangeServerBtn");
-        Click("CustomizeCharacterBtn2");
-        Assert.NotNull(Find("CustomizeMenu"));
-        Assert.Null(Find("ChangeServer"));
-        Click("CloseCustomizeBtn");
-        Assert.NotNull(Find("ChangeServer"));
-        Assert.Null(Find("CustomizeMenu"));
+        Opens("CustomizeCharacterBtn2", "CustomizeMenu", "CloseCustomizeBtn", "ChangeServer");
         Click("eu");
         Host.Run(1.2f);
         Click("ToQuitBtn");
