@@ -83,6 +83,10 @@ public class ShopTests : GameTest
         Assert.Equal("Silencer Desert", Img("SupressorImage") + " " + Img("CamoImage"));
         Click("ChangeWeaponLefTBtn");
         Assert.Null(Find("Weapon.BuyButton"));
+        Scenes.Db.FindItem(Scenes.Id(2)).itemRankRequired = Scenes.ScopeRank + 1;
+        Shop();
+        Assert.Equal("Rank 4", Text("Weapon.RankRequiredText"));
+        Assert.Null(Find("Weapon.BuyButton"));
     }
 
     [Fact] // job 12: Select keeps a part, browsing does not; switching weapons reads each weapon's own back
@@ -240,7 +244,7 @@ public class ShopTests : GameTest
         Assert.False(kid2);
         Host.Press(KeyCode.Mouse0);
         Host.Frame();
-        Assert.NotEqual(30, rot.transform.localEulerAngles.y, 2);
+        Assert.Equal(150, rot.transform.localEulerAngles.y, 2);
     }
 
     [Fact] // job 36: absoluteURL is empty here

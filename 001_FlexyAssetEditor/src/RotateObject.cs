@@ -8,12 +8,11 @@ public class RotateObject : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Quaternion rotation = transform.localRotation;
+            Vector3 rotation = transform.localEulerAngles;
             rotation.x = 0f;
             rotation.y *= 5f;
             rotation.z = 0f;
-            rotation.w = 0f;
-            transform.localRotation = rotation;
+            transform.localEulerAngles = rotation;
         }
     }
 }

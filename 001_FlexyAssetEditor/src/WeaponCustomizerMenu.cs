@@ -598,6 +598,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				{
 					Weapons [PlayerConfigSettings.WeaponID].Price.gameObject.SetActive (false);
 				}
+				if (Weapons [PlayerConfigSettings.WeaponID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID].BuyButton.gameObject.SetActive (false);
+				}
 			}else
 			{
 
@@ -676,6 +680,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Scope[PlayerConfigSettings.ScopeID].Price.gameObject.SetActive (false);
 				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].BuyButton.gameObject.SetActive (false);
+				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].ItemLocked != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Scope[PlayerConfigSettings.ScopeID].ItemLocked.gameObject.SetActive (true);
@@ -697,6 +705,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				if (Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].Price != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Scope[PlayerConfigSettings.ScopeID].Price.gameObject.SetActive (false);
+				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].BuyButton.gameObject.SetActive (false);
 				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Scope[PlayerConfigSettings.ScopeID].ItemLocked != null)
 				{
@@ -792,6 +804,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Supressors[PlayerConfigSettings.SupressorID].Price.gameObject.SetActive (false);
 				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].BuyButton.gameObject.SetActive (false);
+				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].ItemLocked != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Supressors[PlayerConfigSettings.SupressorID].ItemLocked.gameObject.SetActive (true);
@@ -813,6 +829,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				if (Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].Price != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Supressors[PlayerConfigSettings.SupressorID].Price.gameObject.SetActive (false);
+				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].BuyButton.gameObject.SetActive (false);
 				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Supressors[PlayerConfigSettings.SupressorID].ItemLocked != null)
 				{
@@ -905,6 +925,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				{
 					Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].Price.gameObject.SetActive (false);
 				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].BuyButton.gameObject.SetActive (false);
+				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].ItemLocked != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].ItemLocked.gameObject.SetActive (true);
@@ -926,6 +950,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				if (Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].Price != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].Price.gameObject.SetActive (false);
+				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].BuyButton.gameObject.SetActive (false);
 				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Sights[PlayerConfigSettings.SightID].ItemLocked != null)
 				{
@@ -1028,6 +1056,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				{
 					Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].Price.gameObject.SetActive (false);
 				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].BuyButton.gameObject.SetActive (false);
+				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].ItemLocked != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID] ._Camos[PlayerConfigSettings.CamoID].ItemLocked.gameObject.SetActive (true);
@@ -1049,6 +1081,10 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				if (Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].Price != null)
 				{
 					Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].Price.gameObject.SetActive (false);
+				}
+				if (Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].BuyButton != null)
+				{
+					Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].BuyButton.gameObject.SetActive (false);
 				}
 				if (Weapons [PlayerConfigSettings.WeaponID]._Camos[PlayerConfigSettings.CamoID].ItemLocked != null)
 				{
