@@ -196,17 +196,18 @@ public class InGameUI : MonoBehaviour
         DisconnectBtn.onClick.AddListener(Disconnect);
 
 
-        // The first run stores defaults: volume 50 and sensitivity 1.5. Setting slider.value here
+        // The first run stores defaults: full volume and sensitivity 1.5. Setting slider.value here
         // also raises onValueChanged when the value differs, and the change handlers are already
-        // attached above.
+        // attached above, so a saved volume is also applied to the listener directly.
         if (PlayerPrefs.HasKey("audio"))
         {
             AudioVolume = PlayerPrefs.GetFloat("audio");
             AudioSlider.value = AudioVolume;
+            AudioListener.volume = AudioSlider.value;
         }
         else
         {
-            AudioVolume = 50;
+            AudioVolume = 1;
             AudioSlider.value = AudioVolume;
             PlayerPrefs.SetFloat("audio", AudioVolume);
         }
@@ -241,9 +242,10 @@ public class InGameUI : MonoBehaviour
     void SensitivityChanged(float arg0)
     {
 
-        // sensfix is derived from the value held before this change, because sens is overwritten
-        // only at the end. Both sides are formatted to one decimal with the same culture, so 1.5
-        // matches "1.5" and gives "28". A value outside 0.1 to 5.1 leaves sensfix unchanged.
+        // sensfix is derived from the new value. Both sides are formatted to one decimal with the
+        // same culture, so 1.5 matches "1.5" and gives "28". A value outside 0.1 to 5.1 leaves
+        // sensfix unchanged.
+        RoomMenu.sens = SensSlider.value;
         if (RoomMenu.sens.ToString("0.0") == 0.1f.ToString("0.0")){RoomMenu.sensfix = "02";}if(RoomMenu.sens.ToString("0.0") == 0.2f.ToString("0.0")){RoomMenu.sensfix = "04";}
         if (RoomMenu.sens.ToString("0.0") == 0.3f.ToString("0.0")){RoomMenu.sensfix = "06";}if(RoomMenu.sens.ToString("0.0") == 0.4f.ToString("0.0")){RoomMenu.sensfix = "08";}
         if (RoomMenu.sens.ToString("0.0") == 0.5f.ToString("0.0")){RoomMenu.sensfix = "10";}if(RoomMenu.sens.ToString("0.0") == 0.6f.ToString("0.0")){RoomMenu.sensfix = "12";}
@@ -271,9 +273,6 @@ public class InGameUI : MonoBehaviour
         if (RoomMenu.sens.ToString("0.0") == 4.9f.ToString("0.0")){RoomMenu.sensfix = "96";}if(RoomMenu.sens.ToString("0.0") == 5f.ToString("0.0")){RoomMenu.sensfix = "98";}
         if(RoomMenu.sens.ToString("0.0") == 5.1f.ToString("0.0")){RoomMenu.sensfix = "100";}
 
-        // Only now does sens take the new slider value. The sensfix lookup above therefore lags
-        // one change behind.
-        RoomMenu.sens = SensSlider.value;
         PlayerPrefs.SetFloat("sens", RoomMenu.sens);
     }
 

@@ -87,8 +87,13 @@ public class LadderPlayer : MonoBehaviour {
 			RaycastCheck();
 		}
 
-		if (ControlFreak2.CF2Input.GetKey(KeyCode.Space)) {
+		if (latchedToLadder && ControlFreak2.CF2Input.GetKey(KeyCode.Space)) {
 			UnlatchLadder();
+		}
+		// Let go this step: no ladder movement.
+		if (!latchedToLadder)
+		{
+			return;
 		}
 			
 		//player climbs

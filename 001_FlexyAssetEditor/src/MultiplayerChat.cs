@@ -81,10 +81,13 @@ public class MultiplayerChat : Photon.MonoBehaviour
 		msg.GetComponent<Text>().text = message;
 
 		// Keeps only as many messages as fit the content height, e.g. 300 / 30 gives 10, so an
-		// 11th removes the oldest.
+		// 11th removes the oldest. It leaves the content at once, as Destroy waits for the frame's
+		// end, so the count stays right when several messages arrive in one frame.
 		if (chatScrollRect.content.childCount == Mathf.FloorToInt(chatScrollRect.content.rect.height / chatMessagePrefab.GetComponent<RectTransform>().rect.height) + 1)
 		{
-			Destroy(chatScrollRect.content.GetChild(0).gameObject);
+			Transform oldest = chatScrollRect.content.GetChild(0);
+			oldest.SetParent(null);
+			Destroy(oldest.gameObject);
 		}
 	}
 	

@@ -28,6 +28,7 @@ public class WeaponSync_Catcher : MonoBehaviour
 		if (!weapScript)
 		{
 			UnityEngine.Debug.LogError("WeaponScript.js should be attached to same gameObject");
+			return;
 		}
 		// Each gun type sends only the value its remote replay needs; any other gun type sends
 		// nothing.
