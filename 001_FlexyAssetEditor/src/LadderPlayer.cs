@@ -87,12 +87,14 @@ public class LadderPlayer : MonoBehaviour {
 			RaycastCheck();
 		}
 
-		if (latchedToLadder && ControlFreak2.CF2Input.GetKey(KeyCode.Space)) {
-			UnlatchLadder();
-		}
-		// Let go this step: no ladder movement.
+		// Letting go (ladder lost here, or Space below) ends the step without ladder movement.
 		if (!latchedToLadder)
 		{
+			return;
+		}
+
+		if (ControlFreak2.CF2Input.GetKey(KeyCode.Space)) {
+			UnlatchLadder();
 			return;
 		}
 			
