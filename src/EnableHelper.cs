@@ -23,7 +23,7 @@ public class EnableHelper : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if ((bool)enablerReferenceObject && enablerReferenceObject.activeSelf)
+		if (enablerReferenceObject && enablerReferenceObject.activeSelf)
 		{
 			if (!fpsController.canControl)
 			{
@@ -31,7 +31,7 @@ public class EnableHelper : MonoBehaviour
 			}
 			// The manager and its selected weapon switch together, and only when both are in the
 			// opposite state.
-			if (!weaponManager.enabled && (bool)weaponManager.SelectedWeapon && !weaponManager.SelectedWeapon.enabled)
+			if (!weaponManager.enabled && weaponManager.SelectedWeapon && !weaponManager.SelectedWeapon.enabled)
 			{
 				weaponManager.enabled = true;
 				weaponManager.SelectedWeapon.enabled = true;
@@ -48,7 +48,7 @@ public class EnableHelper : MonoBehaviour
 			{
 				fpsController.canControl = false;
 			}
-			if (weaponManager.enabled && (bool)weaponManager.SelectedWeapon && weaponManager.SelectedWeapon.enabled)
+			if (weaponManager.enabled && weaponManager.SelectedWeapon && weaponManager.SelectedWeapon.enabled)
 			{
 				weaponManager.SelectedWeapon.enabled = false;
 				weaponManager.enabled = false;

@@ -21,14 +21,14 @@ public class FramesPerSecond : MonoBehaviour
 
 	private void Update()
 	{
-		timeleft -= UnityEngine.Time.deltaTime;
+		timeleft -= Time.deltaTime;
 		// Sums per-frame rates. At 0.02 s frames and time scale 1, 25 frames sum to 1250, shown as
 		// "50.00".
-		accum += UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime;
+		accum += Time.timeScale / Time.deltaTime;
 		frames++;
-		if ((double)timeleft <= 0.0)
+		if (timeleft <= 0f)
 		{
-			fps = string.Empty + (accum / (float)frames).ToString("f2");
+			fps = (accum / frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0f;
 			frames = 0;

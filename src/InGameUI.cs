@@ -335,8 +335,8 @@ public class InGameUI : MonoBehaviour
     {
         // A team's size is the number of roster cards under its content object. Any extra child
         // object inflates the count.
-        Team1CountText.text = string.Empty + Team1Content.transform.childCount;
-        Team2CountText.text = string.Empty + Team2Content.transform.childCount;
+        Team1CountText.text = Team1Content.transform.childCount.ToString();
+        Team2CountText.text = Team2Content.transform.childCount.ToString();
     }
 
     /// <summary>
@@ -444,8 +444,7 @@ public class InGameUI : MonoBehaviour
     [PunRPC]
     void RemovePlayer(string playerName)
     {
-        TeamsListItem currentPlayer = new TeamsListItem();
-        currentPlayer = GetPlayer(playerName);
+        TeamsListItem currentPlayer = GetPlayer(playerName);
         if (currentPlayer != null)
         {
 
@@ -525,8 +524,7 @@ public class InGameUI : MonoBehaviour
     [PunRPC]
     void RPCSwitch(int TeamID, string name, int ping, int kills, int deaths)
     {
-        TeamsListItem currentPlayer = new TeamsListItem();
-        currentPlayer = GetPlayer(name);
+        TeamsListItem currentPlayer = GetPlayer(name);
         switch (TeamID)
         {
             case 1:
@@ -604,7 +602,7 @@ public class InGameUI : MonoBehaviour
 
     public void SetPlayerHP(float value)
     {
-        PlayerHealthUI.text = string.Empty + value;
+        PlayerHealthUI.text = value.ToString();
     }
 
     /// <summary>
@@ -628,7 +626,7 @@ public class InGameUI : MonoBehaviour
             seconds = 0;
         }
 
-        RoundTimerTime.text = string.Empty + string.Format("{0:0}:{1:00}", minutes, seconds);
+        RoundTimerTime.text = string.Format("{0:0}:{1:00}", minutes, seconds);
     }
 
     public void SetPlayerAmmo(string data)

@@ -157,7 +157,7 @@ public class MenuUIHandler : MonoBehaviour
         MapLeft.onClick.AddListener(ChangeMapLeft);
         CustomizeCharacterBtn.onClick.AddListener(ToCustomizeMenu);
         CustomizeCharacterBtn2.onClick.AddListener(ToCustomizeMenu);
-        QuitBtn.onClick.AddListener(new UnityEngine.Events.UnityAction(Quit));
+        QuitBtn.onClick.AddListener(Quit);
         if (RoomMultiplayerMenu.instance) RoomMultiplayerMenu.instance.isPaused = true;
     }
     void Quit()
@@ -190,7 +190,7 @@ public class MenuUIHandler : MonoBehaviour
     void FirstTimeUI()
     {
         MaxPlayersText.text = MaxPlayers[Players].ToString();
-        GameModeText.text = GameModes[gameMode].ToString();
+        GameModeText.text = GameModes[gameMode];
         TimeText.text = Times[time].ToString();
         MapImage.texture = Maps[map].mapPreview;
         MapNameText.text = Maps[map].mapName;
@@ -276,7 +276,7 @@ public class MenuUIHandler : MonoBehaviour
         {
             gameMode = GameModes.Count - 1;
         }
-        GameModeText.text = GameModes[gameMode].ToString();
+        GameModeText.text = GameModes[gameMode];
     }
     public void ChangeGameModeRight()
     {
@@ -285,7 +285,7 @@ public class MenuUIHandler : MonoBehaviour
         {
             gameMode = 0;
         }
-        GameModeText.text = GameModes[gameMode].ToString();
+        GameModeText.text = GameModes[gameMode];
     }
     public void ChangeTimeLeft()
     {

@@ -77,7 +77,7 @@ public class MultiplayerChat : Photon.MonoBehaviour
 			nameColor = RoomMultiplayerMenu.instance.team_2_Color;
 		}
 		string message = "<color=#" + ColorUtility.ToHtmlStringRGB(nameColor) + ">" + name + "</color>" + "<color=white>" + text + "</color>";
-		GameObject msg = (GameObject)Instantiate(chatMessagePrefab, chatScrollRect.content);
+		GameObject msg = Instantiate(chatMessagePrefab, chatScrollRect.content);
 		msg.GetComponent<Text>().text = message;
 
 		// Keeps only as many messages as fit the content height, e.g. 300 / 30 gives 10, so an

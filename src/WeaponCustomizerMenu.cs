@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using FlexyAssetEditor;
@@ -17,7 +18,7 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 
 	public Text WeaponNameText;
 
-	public System.Collections.Generic.List<Weapon> Weapons = new System.Collections.Generic.List<Weapon>();
+	public List<Weapon> Weapons = new List<Weapon>();
 
 	private enum AttachmentType {none,scope,sight,supressor};
 
@@ -202,7 +203,7 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 	{
 		// A key that was never written reads back as 0, so a weapon with no saved entry loads as
 		// unequipped.
-		Weapons [weaponID].isEquitped = PlayerPrefs.GetInt ("_Weapon_Equip_" + weaponID) == 1 ? true : false;
+		Weapons [weaponID].isEquitped = PlayerPrefs.GetInt ("_Weapon_Equip_" + weaponID) == 1;
 		Debug.Log ("Loaded Equpit (" + Weapons[weaponID].isEquitped);
 		if (Weapons [weaponID].isEquitped) {
 			// Only a saved "equipped" adds the weapon to the DB. A saved 0 does not remove it, so

@@ -14,12 +14,12 @@ public class WeaponSync_Catcher : MonoBehaviour
 
 	private void Awake()
 	{
-		weapScript = base.gameObject.GetComponent<WeaponScript>();
-		playerRoot = base.transform.root;
+		weapScript = GetComponent<WeaponScript>();
+		playerRoot = transform.root;
 		pnc = playerRoot.GetComponent<PlayerNetworkController>();
 		if (!weapScript)
 		{
-			UnityEngine.Debug.LogError("WeaponScript.js should be attached to same gameObject");
+			Debug.LogError("WeaponScript.js should be attached to same gameObject");
 		}
 	}
 
@@ -27,7 +27,7 @@ public class WeaponSync_Catcher : MonoBehaviour
 	{
 		if (!weapScript)
 		{
-			UnityEngine.Debug.LogError("WeaponScript.js should be attached to same gameObject");
+			Debug.LogError("WeaponScript.js should be attached to same gameObject");
 			return;
 		}
 		// Each gun type sends only the value its remote replay needs; any other gun type sends
