@@ -232,14 +232,14 @@ public class InGameUI : MonoBehaviour
     /// The slider value is written straight to AudioListener.volume, which Unity reads on a 0 to 1
     /// scale. The slider's range must match that scale.
     /// </summary>
-    private void AudioChanged(float arg0)
+    private void AudioChanged(float value)
     {
         AudioVolume = AudioSlider.value;
         AudioListener.volume = AudioVolume;
         PlayerPrefs.SetFloat("audio", AudioVolume);
     }
 
-    void SensitivityChanged(float arg0)
+    void SensitivityChanged(float value)
     {
 
         // sensfix is derived from the new value. Both sides are formatted to one decimal with the

@@ -367,8 +367,8 @@ public class MenuUIHandler : MonoBehaviour
         AllRooms = PhotonNetwork.GetRoomList();
         foreach (RoomInfo r in AllRooms)
         {
-            GameObject instan = Instantiate(contentItem, Content.transform);
-            instan.GetComponent<RoomListItem>().SetupRoom(r.Name, (string)r.CustomProperties["Password"], r, (string)r.CustomProperties["MapName"], (string)r.CustomProperties["GameMode"]);
+            GameObject item = Instantiate(contentItem, Content.transform);
+            item.GetComponent<RoomListItem>().SetupRoom(r.Name, (string)r.CustomProperties["Password"], r, (string)r.CustomProperties["MapName"], (string)r.CustomProperties["GameMode"]);
             SetupName();
         }
     }
@@ -412,9 +412,9 @@ public class MenuUIHandler : MonoBehaviour
     }
     void DisableChars()
     {
-        foreach (GameObject v in CharactersDisplay)
+        foreach (GameObject character in CharactersDisplay)
         {
-            v.SetActive(false);
+            character.SetActive(false);
         }
     }
     public void SetCurrencyMainMenu(int value)

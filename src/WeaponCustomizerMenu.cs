@@ -478,7 +478,7 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 	/// Charges the price only when Currency is at least the price, so an exact balance is allowed:
 	/// 500 with a price of 500 leaves 0. When the balance is too low, nothing happens.
 	/// </summary>
-	private void BuyItem(ItemInfo _MyInfo, WeaponModification mod, AttachmentType types)
+	private void BuyItem(ItemInfo _MyInfo, WeaponModification mod, AttachmentType type)
 	{
 		Weapon w= Weapons[PlayerConfigSettings.WeaponID];
 		// The current camo is read on every purchase, so CamoID must be in range even when buying
@@ -499,7 +499,7 @@ public class WeaponCustomizerMenu : MonoBehaviour {
 				SaveLoad.SaveCurrency ();
 				// Saving right after purchase makes the new attachment the stored choice for this
 				// weapon.
-				switch (types)
+				switch (type)
 				{
 				case AttachmentType.supressor:
 					SaveSupressor ();
