@@ -9,7 +9,7 @@ public class MenuTests : GameTest
     static readonly string[] Regions = { "us", "eu", "au", "asia", "jp" };
     static CloudRegionCode Code(string r) { return Enum.Parse<CloudRegionCode>(r); }
 
-    // Job 1: each region connects with GameVersion, the lobby replaces the dialog, Change server brings it back.
+    // Each region connects with GameVersion, the lobby replaces the dialog, Change server brings it back.
     [Fact]
     public void RegionConnectsAndChangeServerReturns()
     {
@@ -31,7 +31,7 @@ public class MenuTests : GameTest
         }
     }
 
-    // Jobs 1, 2: with no network every region button shows the warning and the dialog stays.
+    // With no network every region button shows the warning and the dialog stays.
     [Fact]
     public void NoNetworkWarnsAndKeepsTheDialog()
     {
@@ -50,7 +50,7 @@ public class MenuTests : GameTest
             }
     }
 
-    // Job 2: us, eu, asia sign in through Garter with version "prefix.sceneIndex"; au, jp as in job 1.
+    // us, eu, asia sign in through Garter with version "prefix.sceneIndex"; au, jp as with ServerChose.
     [Fact]
     public void PortalRegionsSignInThroughGarter()
     {
@@ -87,7 +87,7 @@ public class MenuTests : GameTest
         Assert.Null(Find(panel));
     }
 
-    // Job 3: name defaults, host panel and back, customize open/close (to menu or server dialog), quit.
+    // Name defaults, host panel and back, customize open/close (to menu or server dialog), quit.
     [Fact]
     public void MenuNavigation()
     {
@@ -110,7 +110,7 @@ public class MenuTests : GameTest
         Assert.False(PhotonNetwork.connected);
     }
 
-    // Job 4: every host setting cycles and wraps at both ends; the map preview follows its name.
+    // Every host setting cycles and wraps at both ends; the map preview follows its name.
     [Fact]
     public void HostSettingsWrapAtBothEnds()
     {
@@ -129,7 +129,7 @@ public class MenuTests : GameTest
         }
     }
 
-    // Job 5: beginHostBtn shows Loading, creates the room with the chosen settings and loads its map.
+    // beginHostBtn shows Loading, creates the room with the chosen settings and loads its map.
     [Fact]
     public void BeginHostCreatesRoomAndLoadsMap()
     {
@@ -160,7 +160,7 @@ public class MenuTests : GameTest
 
     static RoomListItem[] Items() { return MenuUIHandler.instance.Content.GetComponentsInChildren<RoomListItem>(true); }
 
-    // Job 6: the list refreshes every RefreshRate while connected and on ToRefreshBtn; item texts; no "Password" = unprotected.
+    // The list refreshes every RefreshRate while connected and on ToRefreshBtn; item texts; no "Password" = unprotected.
     [Fact]
     public void RoomListRefreshes()
     {
@@ -203,7 +203,7 @@ public class MenuTests : GameTest
         Host.Frame();
     }
 
-    // Job 7: unprotected joins whatever is typed; protected only with its password.
+    // Unprotected joins whatever is typed; protected only with its password.
     [Fact]
     public void JoinRoomFromTheList()
     {
@@ -225,7 +225,7 @@ public class MenuTests : GameTest
         foreach (Text t in new[] { m.CurrentText, m.CharCustomizerText, m.WepCustomizerText }) Assert.Equal(v, t.text);
     }
 
-    // Job 8: 5000 on the first run, kept in PlayerPrefs, "$n" on the three texts every frame.
+    // 5000 on the first run, kept in PlayerPrefs, "$n" on the three texts every frame.
     [Fact]
     public void CurrencyDefaultsIsKeptAndShown()
     {
@@ -241,7 +241,7 @@ public class MenuTests : GameTest
         Shows("$1234");
     }
 
-    // Job 9: the profile setters fill their texts and the rank image.
+    // The profile setters fill their texts and the rank image.
     [Fact]
     public void ProfileTexts()
     {
@@ -257,7 +257,7 @@ public class MenuTests : GameTest
         Assert.Equal(new[] { "Players (8)", "Players (8)", "Rooms (9)", "Rooms (9)" }, new[] { m.PlayersText.text, m.HostPlayersText.text, m.RoomsText.text, m.HostRoomsText.text });
     }
 
-    // Job 17: the region chooser's Awake loads the saved currency and lists the four characters.
+    // The region chooser's Awake loads the saved currency and lists the four characters.
     [Fact]
     public void ActivateMeOnAwake()
     {

@@ -12,7 +12,7 @@ public class ShopTests : GameTest
     static void Own(int id) { PlayerPrefs.SetInt("_Item_Purchased_" + id, 1); }
     static string Img(string n) { return Find<RawImage>(n).texture.name; }
 
-    [Fact] // job 10: every list wraps at both ends; owned parts show on the model, unowned ones leave it bare
+    [Fact] // Every list wraps at both ends; owned parts show on the model, unowned ones leave it bare
     public void BrowsingCyclesAndTheModelFollows()
     {
         Own(Scenes.Id(0, 0, 1));
@@ -45,7 +45,7 @@ public class ShopTests : GameTest
         Assert.True(w[0]._Supressors[1].DisplayModel.activeSelf && !w[0]._Supressors[0].DisplayModel.activeSelf);
     }
 
-    [Fact] // job 11: each kind charges; an exact balance buys, a low one buys nothing; a rank lock; all kept after a restart
+    [Fact] // Each kind charges; an exact balance buys, a low one buys nothing; a rank lock; all kept after a restart
     public void BuyingChargesThePriceAndIsKept()
     {
         PlayerPrefs.SetInt("Currency", Scenes.Prices[0] + Scenes.Prices[3] + Scenes.GunPrice);
@@ -89,7 +89,7 @@ public class ShopTests : GameTest
         Assert.Null(Find("Weapon.BuyButton"));
     }
 
-    [Fact] // job 12: Select keeps a part, browsing does not; switching weapons reads each weapon's own back
+    [Fact] // Select keeps a part, browsing does not; switching weapons reads each weapon's own back
     public void SelectSavesPartsPerWeapon()
     {
         for (int k = 0; k < 4; k++) Own(Scenes.Id(0, k, 1));
@@ -108,7 +108,7 @@ public class ShopTests : GameTest
         Assert.Equal("Silencer", Img("SupressorImage"));
     }
 
-    [Fact] // job 13: defaults have no buttons; an owned weapon's flag survives a reload, its id listed once
+    [Fact] // Defaults have no buttons; an owned weapon's flag survives a reload, its id listed once
     public void EquipAndUnequipOwnedWeapon()
     {
         Own(Scenes.Id(2));
@@ -125,7 +125,7 @@ public class ShopTests : GameTest
         Assert.NotNull(Find("Weapon.EquiptBtn"));
     }
 
-    [Fact] // job 14
+    [Fact]
     public void CostumeSavesLoadsIntoTheMenuAndResets()
     {
         P.PlayerCharacterModel = P.PlayerHeadCostume = P.PlayerBodyCostume = 1;
@@ -141,7 +141,7 @@ public class ShopTests : GameTest
         Assert.Equal(0, P.PlayerCharacterModel + P.PlayerHeadCostume + P.PlayerBodyCostume);
     }
 
-    [Fact] // job 15: at Start, only when ticked
+    [Fact] // At Start, only when ticked
     public void CamoResetLocksCamosWhenTicked()
     {
         foreach (bool t in new[] { false, true })
@@ -157,7 +157,7 @@ public class ShopTests : GameTest
         }
     }
 
-    [Fact] // job 16
+    [Fact]
     public void MenuButtonsHoverLoadLinkAndQuit()
     {
         Lobby();
@@ -197,7 +197,7 @@ public class ShopTests : GameTest
         }
     }
 
-    [Fact] // job 35
+    [Fact]
     public void MuzzleFlashTimedDestructorAndRotateObject()
     {
         MuzzleFX fx = null;
@@ -247,7 +247,7 @@ public class ShopTests : GameTest
         Assert.Equal(150, rot.transform.localEulerAngles.y, 2);
     }
 
-    [Fact] // job 36: absoluteURL is empty here
+    [Fact] // absoluteURL is empty here
     public void PirateCheckDropsSuperWeaponsOffSite()
     {
         Menu();
